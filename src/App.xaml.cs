@@ -1,0 +1,9 @@
+namespace FenveLia.FSAndTBC.GpioEditor
+{
+	/// <summary>
+	/// App.xaml の相互作用ロジック
+	/// </summary>
+	public partial class App : System.Windows.Application
+	{
+	}
+}
