@@ -98,6 +98,9 @@ namespace FenveLia.FSAndTBC.GpioEditor
 			OutputPorts[8] = this.outputPort9;
 			OutputPorts[9] = this.outputPort10;
 
+			// 既定値 0 のままでは変更コールバックが呼ばれないため、ここで一度番号を振る
+			StartPortProperty.GetMetadata(this).PropertyChangedCallback(this, new DependencyPropertyChangedEventArgs(StartPortProperty, 0, this.StartPort));
+
 			// The pattern list is empty until ChangeUnit runs, so this leaves nothing selected.
 			PatternReset();
 		}
