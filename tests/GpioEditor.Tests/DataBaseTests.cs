@@ -32,6 +32,7 @@ namespace FenveLia.FSAndTBC.GpioEditor
 				{
 					Assert.Equal(u == 1, level3.Level4 != null && level3.Level4.Length > 0);
 				}
+				Assert.All(versions, v => Assert.NotEmpty(v.Level1));
 				Assert.All(versions.SelectMany(v => v.Level1), l1 => Assert.NotEmpty(l1.Level2));
 				Assert.All(versions.SelectMany(v => v.Level1).SelectMany(l1 => l1.Level2), l2 => Assert.NotEmpty(l2.Level3));
 			}
