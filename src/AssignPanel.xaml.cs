@@ -159,9 +159,9 @@ namespace FenveLia.FSAndTBC.GpioEditor
 			decimal nextVer = 0;
 
 			// Only the first four characters are parsed with the current culture, e.g. "1.20a"
-			// gives 1.20. A string shorter than four characters throws
-			// ArgumentOutOfRangeException. A non-numeric prefix returns with nothing changed.
-			if (!decimal.TryParse(version.Substring(0, 4), out currentVer))
+			// gives 1.20; a shorter string is parsed whole. A non-numeric prefix returns with
+			// nothing changed.
+			if (!decimal.TryParse(version.Substring(0, Math.Min(4, version.Length)), out currentVer))
 			{
 				return;
 			}

@@ -87,6 +87,7 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 
 					this.unitName = data.UnitName;
 					this.version = data.Version;
+					brightness = data.Brightness;
 
 					// パネル反映
 					for (int p = 0; p < 3; p++) {
@@ -260,12 +261,11 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 						decimal csv;
 
 						// The first four characters are compared as a decimal, so a version such
-						// as "4.20..." compares as 4.20. A version shorter than four characters
-						// throws here inside the continuation, and nothing is applied.
-						if (!Decimal.TryParse(this.version.Substring(0, 4), out accept)) return;
+						// as "4.20..." compares as 4.20, and a shorter one is compared whole.
+						if (!Decimal.TryParse(this.version.Substring(0, Math.Min(4, this.version.Length)), out accept)) return;
 
 						// 20150206 読み込めるバージョン調査
-						if (data.Version.Length > 0 && Decimal.TryParse(data.Version.Substring(0, 4), out csv)) {
+						if (data.Version.Length > 0 && Decimal.TryParse(data.Version.Substring(0, Math.Min(4, data.Version.Length)), out csv)) {
 							// A CSV from a newer version than the unit is rejected. A CSV with no
 							// version line, or one that cannot be parsed, is accepted.
 							if (accept < csv) {
@@ -277,6 +277,7 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 							}
 						}
 
+						brightness = data.Brightness;
 
 						// Unlike Get, which branches on the unit's own name, this tests for the RU
 						// model, so every other model takes the three-level branch.
@@ -382,7 +383,8 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 		/// <summary>
 		/// The layout depends on model and version. The DCCRU model writes three levels. The RU
 		/// model writes four, with "InLVL" key names below version 4.2 and "In_LVL" at 4.2 and
-		/// above. If the RU version does not parse as a decimal, only the header is produced.
+		/// above. As in ChangeUnit, only the first four characters of the RU version are parsed;
+		/// if they do not parse as a decimal, only the header is produced.
 		/// </summary>
 		public string GenerateCsvImage() {
 			var body = new StringBuilder();
@@ -406,7 +408,7 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 			} else {
 				body.AppendFormat("<FA-10RU GPI Settings>" + newline + newline);
 				decimal x;
-				if (Decimal.TryParse(this.version, out x)) {
+				if (Decimal.TryParse(this.version.Substring(0, Math.Min(4, this.version.Length)), out x)) {
 					if (x < 4.2M) {
 						for (int i = 0; i < 30; i++) {
 							AssignPanel panel = this.panel[i / 10];
@@ -448,6 +450,7 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 				var inputs = new int?[30, 4];
 				var outputs = new int?[30];
 				var polaritys = new bool?[30];
+				var brightnesses = (int[])brightness.Clone();
 				var unitType = "NoName";
 				var version = String.Empty;
 
@@ -498,10 +501,10 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 				foreach (var m in Utility.Brightness.Matches(csvData).OfType<Match>()) {
 					var g = m.Groups;
 					if (g.Count == 3) {
-						// Brightness goes into the static array shared by every window, not into
-						// the returned DataTable. It is never reset, so a port the CSV leaves out
-						// keeps the value from an earlier parse.
-						brightness[Int32.Parse(g[1].Value) - 1] = Int32.Parse(g[2].Value);
+						// Brightness starts from a copy of the static array shared by every window,
+						// so a port the CSV leaves out keeps its current value. Callers store the
+						// copy back only once the data is applied.
+						brightnesses[Int32.Parse(g[1].Value) - 1] = Int32.Parse(g[2].Value);
 					}
 				}
 
@@ -511,6 +514,7 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 					Input = inputs,
 					Output = outputs,
 					Polarity = polaritys,
+					Brightness = brightnesses,
 				};
 			} else {
 				return null;
@@ -524,6 +528,7 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 			public int?[,] Input { get; set; }
 			public int?[] Output { get; set; }
 			public bool?[] Polarity { get; set; }
+			public int[] Brightness { get; set; }
 		}
 	}
 }
