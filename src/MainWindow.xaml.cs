@@ -25,9 +25,9 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 				Settings.Default.Save();
 			}
 
-			panel[0] = this.assignPanel1;
-			panel[1] = this.assignPanel2;
-			panel[2] = this.assignPanel3;
+			panels[0] = this.assignPanel1;
+			panels[1] = this.assignPanel2;
+			panels[2] = this.assignPanel3;
 
 			this.txtUserName.Text = Settings.Default.AuthUser;
 			this.txtPassword.Password = Settings.Default.PassWord;
@@ -47,13 +47,13 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 			return version;
 		}
 
-		#region - Serial Number -
+		#region - Static Fields -
 		private static int[] brightness = new int[30];
 		#endregion
 
 
-		#region - Serial Number -
-		private AssignPanel[] panel = new AssignPanel[3];
+		#region - Fields -
+		private AssignPanel[] panels = new AssignPanel[3];
 		private string unitName = string.Empty;
 		private string version = string.Empty;
 		#endregion
@@ -91,7 +91,7 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 
 					// パネル反映
 					for (int p = 0; p < 3; p++) {
-						AssignPanel panel = this.panel[p];
+						AssignPanel panel = this.panels[p];
 						panel.ChangeUnit(this.unitName, this.version);
 						this.gridAssign.Visibility = Visibility.Visible;
 						// Only three levels per input port are used on this model. Level4 is
@@ -234,10 +234,10 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 			};
 
 			if (dlg.ShowDialog() ?? false) {
-				var fileneme = dlg.FileName;
+				var fileName = dlg.FileName;
 
 				Task.Factory.StartNew<string>(() => {
-					using (var reader = new StreamReader(fileneme)) {
+					using (var reader = new StreamReader(fileName)) {
 						return reader.ReadToEnd();
 					}
 				}).ContinueWith< DataTable > ((x) => {
@@ -284,7 +284,7 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 						if ( data.UnitName == "FA-10RU" ) {
 							// パネルに反映
 							for (int u = 0; u < 3; u++) {
-								AssignPanel panel = this.panel[u];
+								AssignPanel panel = this.panels[u];
 								for (int i = 0; i < 10; i++) {
 									//----- FA-10RU
 									// 20150203 CSVからの配列整理 
@@ -300,7 +300,7 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 						} else {
 							// パネルに反映
 							for (int u = 0; u < 3; u++) {
-								AssignPanel panel = this.panel[u];
+								AssignPanel panel = this.panels[u];
 								for (int i = 0; i < 10; i++) {
 									//----- FA-10DCCRU
 									// 20150203 CSVからの配列整理
@@ -393,7 +393,7 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 			if (this.unitName == "FA-10DCCRU") {
 				body.AppendFormat("<FA-10DCCRU GPI Settings>" + newline + newline);
 				for (int i = 0; i < 30; i++) {
-					AssignPanel panel = this.panel[i / 10];
+					AssignPanel panel = this.panels[i / 10];
 					int n = i % 10;
 
 					body.AppendFormat("GPI_Port{0:D2}InLVL1,{1}" + newline, i + 1, Math.Max(0, panel.InputPorts[n].Level1));
@@ -411,7 +411,7 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 				if (Decimal.TryParse(this.version.Substring(0, Math.Min(4, this.version.Length)), out x)) {
 					if (x < 4.2M) {
 						for (int i = 0; i < 30; i++) {
-							AssignPanel panel = this.panel[i / 10];
+							AssignPanel panel = this.panels[i / 10];
 							int n = i % 10;
 
 							body.AppendFormat("GPI_Port{0:D2}InLVL1,{1}" + newline, i + 1, Math.Max(0, panel.InputPorts[n].Level1));
@@ -424,7 +424,7 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 						}
 					} else {
 						for (int i = 0; i < 30; i++) {
-							AssignPanel panel = this.panel[i / 10];
+							AssignPanel panel = this.panels[i / 10];
 							int n = i % 10;
 
 							body.AppendFormat("GPI_Port{0:D2}In_LVL1,{1}" + newline, i + 1, Math.Max(0, panel.InputPorts[n].Level1));
@@ -449,14 +449,14 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 				// current setting.
 				var inputs = new int?[30, 4];
 				var outputs = new int?[30];
-				var polaritys = new bool?[30];
+				var polarities = new bool?[30];
 				var brightnesses = (int[])brightness.Clone();
-				var unitType = "NoName";
+				var unitName = "NoName";
 				var version = String.Empty;
 
 				var match = Utility.UnitNamePattern.Match(csvData);
 				if (match.Groups.Count == 2) {
-					unitType = match.Groups[1].Value;
+					unitName = match.Groups[1].Value;
 				}
 
 				match = Utility.VersionPattern.Match(csvData);
@@ -494,7 +494,7 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 				foreach (var m in Utility.PolarityPattern.Matches(csvData).OfType<Match>()) {
 					var g = m.Groups;
 					if (g.Count == 3) {
-						polaritys[Int32.Parse(g[1].Value) - 1] = (g[2].Value == "Invert");
+						polarities[Int32.Parse(g[1].Value) - 1] = (g[2].Value == "Invert");
 					}
 				}
 				
@@ -509,11 +509,11 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 				}
 
 				return new DataTable() {
-					UnitName = unitType,
+					UnitName = unitName,
 					Version = version,
 					Input = inputs,
 					Output = outputs,
-					Polarity = polaritys,
+					Polarity = polarities,
 					Brightness = brightnesses,
 				};
 			} else {
