@@ -498,7 +498,7 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 					}
 				}
 				
-				foreach (var m in Utility.Brightness.Matches(csvData).OfType<Match>()) {
+				foreach (var m in Utility.BrightnessPattern.Matches(csvData).OfType<Match>()) {
 					var g = m.Groups;
 					if (g.Count == 3) {
 						// Brightness starts from a copy of the static array shared by every window,

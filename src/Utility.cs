@@ -40,6 +40,6 @@ namespace FenveLia.FSAndTBC.GpioEditor
 		/// <summary>
 		/// "GPI_PortNNBrightness,v" のポートと値
 		/// </summary>
-		public static readonly Regex Brightness = new Regex(@"GPI_Port(\d+)Brightness,(\d+)");
+		public static readonly Regex BrightnessPattern = new Regex(@"GPI_Port(\d+)Brightness,(\d+)");
 	}
 }

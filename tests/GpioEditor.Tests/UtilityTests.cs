@@ -56,7 +56,7 @@ namespace FenveLia.FSAndTBC.GpioEditor
 			}
 			Assert.Equal(Enumerable.Range(0, 30).Select(i => $"{i + 1:D2}:{i % 4}"), Pairs(Utility.OutputPattern, text));
 			Assert.Equal(Enumerable.Range(0, 30).Select(i => $"{i + 1:D2}:{(i % 2 == 1 ? "Invert" : "Normal")}"), Pairs(Utility.PolarityPattern, text));
-			Assert.Equal(Enumerable.Range(0, 30).Select(i => $"{i + 1:D2}:{30 - i}"), Pairs(Utility.Brightness, text));
+			Assert.Equal(Enumerable.Range(0, 30).Select(i => $"{i + 1:D2}:{30 - i}"), Pairs(Utility.BrightnessPattern, text));
 		}
 
 		/// <summary>
