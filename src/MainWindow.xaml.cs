@@ -32,7 +32,7 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 			this.txtUserName.Text = Settings.Default.AuthUser;
 			this.txtPassword.Password = Settings.Default.PassWord;
 
-			IPAddress address = IPAddress.None;
+			IPAddress address;
 			if (IPAddress.TryParse(Settings.Default.LastHost, out address)) {
 				byte[] bytes = address.GetAddressBytes();
 				this.txtOctet1.Text = bytes[0].ToString();
@@ -191,7 +191,7 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 						stream.Write(bytes, 0, bytes.Length);
 					}
 
-					using (var res = (HttpWebResponse)req.GetResponse())
+					using (var res = req.GetResponse())
 					using (var reader = new StreamReader(res.GetResponseStream())) {
 						// The response body is read only to finish the exchange; any HTTP error
 						// status already throws from GetResponse.
