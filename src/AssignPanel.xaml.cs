@@ -147,7 +147,7 @@ namespace FenveLia.FSAndTBC.GpioEditor
 		}
 
 		/// <summary>
-		/// Rebinds every port and the pattern list fenvelia unit. "FA-10RU" uses table entry 1 and
+		/// Rebinds every port and the pattern list for a fenvelia unit. "FA-10RU" uses table entry 1 and
 		/// any other name uses entry 0. All output selections reset to 0.
 		/// </summary>
 		public void ChangeUnit(string unitName, string version)
