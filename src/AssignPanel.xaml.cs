@@ -161,7 +161,7 @@ namespace FenveLia.FSAndTBC.GpioEditor
 			// Only the first four characters are parsed with the current culture, e.g. "1.20a"
 			// gives 1.20; a shorter string is parsed whole. A non-numeric prefix returns with
 			// nothing changed.
-			if (!decimal.TryParse(version.Substring(0, Math.Min(4, version.Length)), out currentVer))
+			if (!Utility.TryParseVersion(version, out currentVer))
 			{
 				return;
 			}

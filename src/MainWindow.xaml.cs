@@ -262,10 +262,10 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 
 						// The first four characters are compared as a decimal, so a version such
 						// as "4.20..." compares as 4.20, and a shorter one is compared whole.
-						if (!Decimal.TryParse(this.version.Substring(0, Math.Min(4, this.version.Length)), out accept)) return;
+						if (!Utility.TryParseVersion(this.version, out accept)) return;
 
 						// 20150206 読み込めるバージョン調査
-						if (data.Version.Length > 0 && Decimal.TryParse(data.Version.Substring(0, Math.Min(4, data.Version.Length)), out csv)) {
+						if (data.Version.Length > 0 && Utility.TryParseVersion(data.Version, out csv)) {
 							// A CSV from a newer version than the unit is rejected. A CSV with no
 							// version line, or one that cannot be parsed, is accepted.
 							if (accept < csv) {
@@ -408,7 +408,7 @@ namespace FenveLia.FSAndTBC.GpioEditor {
 			} else {
 				body.AppendFormat("<FA-10RU GPI Settings>" + newline + newline);
 				decimal x;
-				if (Decimal.TryParse(this.version.Substring(0, Math.Min(4, this.version.Length)), out x)) {
+				if (Utility.TryParseVersion(this.version, out x)) {
 					if (x < 4.2M) {
 						for (int i = 0; i < 30; i++) {
 							AssignPanel panel = this.panels[i / 10];

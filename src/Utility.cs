@@ -1,3 +1,4 @@
+using System;
 using System.Text.RegularExpressions;
 
 namespace FenveLia.FSAndTBC.GpioEditor
@@ -41,5 +42,13 @@ namespace FenveLia.FSAndTBC.GpioEditor
 		/// "GPI_PortNNBrightness,v" のポートと値
 		/// </summary>
 		public static readonly Regex BrightnessPattern = new Regex(@"GPI_Port(\d+)Brightness,(\d+)");
+
+		/// <summary>
+		/// ユニットのバージョンを先頭 4 文字 (短ければ全体) の数値として読む。例: "4.20.1" は 4.20
+		/// </summary>
+		public static bool TryParseVersion(string version, out decimal value)
+		{
+			return decimal.TryParse(version.Substring(0, Math.Min(4, version.Length)), out value);
+		}
 	}
 }
